@@ -84,7 +84,7 @@ public class Scenes
         var option = Img("OPTION");
         var quit = Img("QUIT");
         var cradit = Img("Cradit_");
-        foreach (var button in new[] { start, option, quit, cradit }) Img("icon", button);
+        foreach (var button in new[] { start, option, quit, cradit }) Img(button.name + " icon", button);
         var startButton = start.AddComponent<START_button>();
         var optionButton = option.AddComponent<OPTION_button>();
         var quitButton = quit.AddComponent<QUIT_button>();
@@ -205,21 +205,21 @@ public class Scenes
         On(ui.R_BU, "down", animation.anime_ChangeR);
         On(ui.R_BU, "up", animation.anime_ChangeF);
         ui.normal_ATTACK = Img("normal_ATTACK", canvas);
-        Img("0", ui.normal_ATTACK);
-        Img("1", ui.normal_ATTACK);
+        Img("normal_ATTACK 0", ui.normal_ATTACK);
+        Img("normal_ATTACK 1", ui.normal_ATTACK);
         On(ui.normal_ATTACK, "click", attack.attacking_enemy, animation.anime_ChangeATTACK);
         var powers = new GameObject[4];
         var skills = new Action[] { skill.power1, skill.power2, skill.power3, skill.power4 };
         for (int i = 0; i < 4; i++)
         {
             powers[i] = Img("POW" + (i + 1) + "_bu", canvas);
-            for (int c = 0; c < 3; c++) Img(c.ToString(), powers[i]);
+            for (int c = 0; c < 3; c++) Img(powers[i].name + " " + c, powers[i]);
             On(powers[i], "click", skills[i]);
         }
         (ui.POW1_bu, ui.POW2_bu, ui.POW3_bu, ui.POW4_bu) = (powers[0], powers[1], powers[2], powers[3]);
         skill.POWERIMA = Array.ConvertAll(powers, p => Child(p, 2).GetComponent<Image>());
         ui.pause = Img("pause", canvas);
-        Img("0", ui.pause);
+        Img("pause 0", ui.pause);
         ui.play = Img("play", canvas);
         ui.RESTAR = Img("RESTAR", canvas);
         ui.BacktoTheMAp = Img("BacktoTheMAp", canvas);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Removes powereffect2 clones after 3 s; other objects carrying it just reset the timer every 3 s.
+/// Only starts timing on powereffect2 clones, which are removed after 3 s.
 /// </summary>
 public class effect1destroy : MonoBehaviour
 {
@@ -9,7 +9,9 @@ public class effect1destroy : MonoBehaviour
     bool start;
     void Start()
     {
-        start = true;
+        if(gameObject.name == "powereffect2(Clone)"){
+          start = true;
+        }
     }
 
     // Update is called once per frame

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Removes powereffect3 clones after 5 s; other objects only loop the timer.
+/// Only starts timing on powereffect3 clones, which are removed after 5 s.
 /// </summary>
 public class effect2destroy : MonoBehaviour
 {
@@ -9,7 +9,9 @@ public class effect2destroy : MonoBehaviour
     bool start;
     void Start()
     {
-        start = true;
+        if(gameObject.name == "powereffect3(Clone)"){
+          start = true;
+        }
     }
 
     // Update is called once per frame
