@@ -34,8 +34,8 @@ public class managingUI : MonoBehaviour {
     private GameObject[] supporter_;
     private GameObject[] powereffect4_;
     /// <summary>
-    /// Skill cooldowns captured by unpause_fuc and written back by pause_fuc. Values only move
-    /// between the two calls; nothing else in this class changes them.
+    /// Skill cooldowns captured in every frame of play and written back by pause_fuc. Nothing else
+    /// in this class changes them.
     /// </summary>
     private float delay_Sk1;
     private float delay_Sk2;
@@ -86,6 +86,9 @@ public class managingUI : MonoBehaviour {
             amount.GetComponent<RectTransform>().position = new Vector3(Screen.width * .5f, Screen.height * .9f, 0);
             amount.GetComponent<RectTransform>().sizeDelta = new Vector3(Screen.width * .3f, Screen.height * .07f, 0);
         }
+        // Runs before the overlay handling on every frame, so HUD sizes follow any change in screen
+        // size and the pause icon's blink is not overwritten.
+        positionandsize();
         // Stays 1 across frames, so pause_fuc runs, and the pause icon keeps blinking, for as long
         // as the state lasts.
         if (pause_ == 1)
@@ -100,6 +103,22 @@ public class managingUI : MonoBehaviour {
         else if (pause_ == 2)
         {
             unpause_fuc();
+        }
+        else
+        {
+            // Saved every frame of play, so pause_fuc holds the value the pause began with.
+            if (GameObject.Find("powereffect6(Clone)"))
+            {
+                powereffect6 = GameObject.Find("powereffect6(Clone)").GetComponent<effect6destroy>().timeToDestroy;
+            }
+            // All four delays are read together, so pause_fuc restores a consistent set.
+            if (GameObject.Find("Skillset") != null)
+            {
+                delay_Sk1 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk1;
+                delay_Sk2 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk2;
+                delay_Sk3 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk3;
+                delay_Sk4 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk4;
+            }
         }
         // Requires both overlay objects to still be found by name. If either is missing or
         // inactive, the flag stays set and the block is retried on the next frame.
@@ -150,17 +169,14 @@ public class managingUI : MonoBehaviour {
             // One-shot: cleared so the tweens are started only once per win.
             Win = !Win;
         }
-        // Runs after the overlay handling on every frame, so HUD sizes follow any change in screen
-        // size.
-        positionandsize();
     }
 
 
     /// <summary>
     /// Shrinks the overlay buttons to zero size and slides the option panel off screen. It then
-    /// saves the skill delays and the effect6 lifetime, sets helper Movement to 0, marks effect4
-    /// clones started, and sets Clone_MONster on enemies. OPtion_Select and pause_ are always reset
-    /// afterwards, even when the overlay objects are missing.
+    /// sets helper Movement to 0, marks effect4 clones started, and sets Clone_MONster on enemies.
+    /// OPtion_Select and pause_ are always reset afterwards, even when the overlay objects are
+    /// missing.
     /// </summary>
     void unpause_fuc()
     {
@@ -195,19 +211,6 @@ public class managingUI : MonoBehaviour {
                     // not, GetComponent returns null and the assignment throws.
                     supporter_1.GetComponent<supporter_1>().Movement = 0;
                 }
-            }
-            // Saved here so pause_fuc can write the same value back.
-            if (GameObject.Find("powereffect6(Clone)"))
-            {
-                powereffect6 = GameObject.Find("powereffect6(Clone)").GetComponent<effect6destroy>().timeToDestroy;
-            }
-            // All four delays are read together, so pause_fuc restores a consistent set.
-            if (GameObject.Find("Skillset") != null)
-            {
-                delay_Sk1 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk1;
-                delay_Sk2 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk2;
-                delay_Sk3 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk3;
-                delay_Sk4 = GameObject.Find("Skillset").GetComponent<Skill>().delay_Sk4;
             }
             if (GameObject.FindGameObjectsWithTag("powereffect4(Clone)") != null)
             {
