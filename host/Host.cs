@@ -95,7 +95,7 @@ public class Host
                 SpriteRenderer r => $"color {r.color}",
                 Animator an => string.Join(" ", an.Integers.Select(p => $"{p.Key} {p.Value}")),
                 _ => string.Join(" ", c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
-                        .Where(f => f.DeclaringType.Assembly != typeof(Component).Assembly && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                        .Where(f => f.DeclaringType.Assembly != typeof(Component).Assembly)
                         .Select(f => $"{f.Name}={Say(f.GetValue(c))}")),
             };
             if (c is Behaviour b && !b.enabled) parts = "(disabled) " + parts;

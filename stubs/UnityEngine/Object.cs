@@ -27,29 +27,24 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public static implicit operator bool(Object o) => o != null;
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
             var map = new Dictionary<Object, Object>();
-            GameObject copy = source.CopyTree(null, map);
+            GameObject copy = original.CopyTree(null, map);
             foreach (var pair in map)
                 if (pair.Value is Component c) c.Remap(map);
-            copy.name = source.name + "(Clone)";
+            copy.name = original.name + "(Clone)";
             copy.transform.position = position;
             Scene.roots.Add(copy);
-            return original is GameObject ? copy as T : map[original] as T;
+            return copy;
         }
 
-        public static void Destroy(Object o)
+        public static void Destroy(GameObject go)
         {
-            if (o != null) Scene.doomed.Add(o);
+            if (go != null) Scene.doomed.Add(go);
         }
 
-        public static void DontDestroyOnLoad(Object o)
-        {
-            GameObject go = o as GameObject ?? (o as Component)?.gameObject;
-            if (go != null) go.kept = true;
-        }
+        public static void DontDestroyOnLoad(GameObject go) => go.kept = true;
     }
 
     public class GameObject : Object
@@ -68,8 +63,6 @@ namespace UnityEngine
             components.Add(transform);
         }
 
-        public GameObject gameObject => this;
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value) => active = value;
@@ -138,7 +131,6 @@ namespace UnityEngine
         internal override bool Alive => !destroyed && gameObject != null && gameObject.Alive;
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
 
         // An engine part keeps all its state in a copy; a script, like the engine's, keeps only
@@ -149,16 +141,7 @@ namespace UnityEngine
         {
             for (var type = GetType(); type != typeof(Component); type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
                     if (f.GetValue(this) is Object o && map.TryGetValue(o, out var to)) f.SetValue(this, to);
-                    else if (f.GetValue(this) is Object[] array && f.FieldType.IsArray)
-                    {
-                        var copy = (Object[])array.Clone();
-                        for (int i = 0; i < copy.Length; i++)
-                            if (copy[i] != null && map.TryGetValue(copy[i], out var item)) copy[i] = item;
-                        f.SetValue(this, copy);
-                    }
-                }
         }
     }
 
@@ -176,7 +159,7 @@ namespace UnityEngine
             var copy = (MonoBehaviour)Activator.CreateInstance(GetType());
             for (var type = GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-                    if (!typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(copy, f.GetValue(this));
+                    f.SetValue(copy, f.GetValue(this));
             copy.enabled = enabled;
             return copy;
         }

@@ -8,7 +8,7 @@ namespace UnityEngine
     public static class Scene
     {
         internal static readonly List<GameObject> roots = new List<GameObject>();
-        internal static readonly List<Object> doomed = new List<Object>();
+        internal static readonly List<GameObject> doomed = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
 
@@ -56,7 +56,7 @@ namespace UnityEngine
             Time.time += seconds;
             var behaviours = Active().SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
             foreach (var b in behaviours)
-                if (!b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
+                if (!b.started && b.enabled && b.gameObject.activeInHierarchy && b.Alive)
                 {
                     b.started = true;
                     b.Call("Start");
@@ -78,24 +78,17 @@ namespace UnityEngine
             }
         }
 
-        static void Remove(Object o)
+        static void Remove(GameObject go)
         {
-            o.destroyed = true;
-            if (o is GameObject go)
-            {
-                roots.Remove(go);
-                go.transform.parent?.children.Remove(go.transform);
-                foreach (var c in go.GetComponentsInTree()) c.destroyed = true;
-            }
-            else if (o is Component c) c.gameObject.components.Remove(c);
+            roots.Remove(go);
+            go.transform.parent?.children.Remove(go.transform);
+            MarkDestroyed(go);
         }
 
-        static IEnumerable<Object> GetComponentsInTree(this GameObject go)
+        static void MarkDestroyed(GameObject go)
         {
-            yield return go;
-            foreach (var c in go.components) yield return c;
-            foreach (var child in go.transform.children)
-                foreach (var o in child.gameObject.GetComponentsInTree()) yield return o;
+            go.destroyed = true;
+            foreach (var child in go.transform.children) MarkDestroyed(child.gameObject);
         }
 
         internal static void LoadNow(string name)

@@ -21,11 +21,7 @@ namespace UnityEngine
 
         public int childCount => children.Count;
 
-        public Transform GetChild(int index)
-        {
-            if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
-            return children[index];
-        }
+        public Transform GetChild(int index) => children[index];
 
         /// <summary>Hangs a child under this transform (the host's scene building).</summary>
         public void Add(GameObject child)
@@ -45,7 +41,7 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta;
-        public Rect rect => new Rect(0, 0, sizeDelta.x, sizeDelta.y);
+        public Rect rect => new Rect(sizeDelta.x, sizeDelta.y);
 
         public Vector2 anchoredPosition
         {
@@ -60,22 +56,12 @@ namespace UnityEngine
         }
     }
 
-    public class UnityException : Exception
-    {
-        public UnityException(string message) : base(message) { }
-    }
-
     public struct Vector2
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-        public static float Distance(Vector2 a, Vector2 b) => (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
-        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
         public override string ToString() => $"({x:0.##}, {y:0.##})";
     }
 
@@ -99,8 +85,8 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public float width, height;
+        public Rect(float width, float height) { this.width = width; this.height = height; }
     }
 
     public struct Color
