@@ -85,4 +85,13 @@ public class TitleTests
         Assert.False(game.Do("wait 1", "click QUIT", "wait 1"));
         Assert.EndsWith("quit\n", game.Out.ToString().Replace("\r", ""));
     }
+
+    [Fact]
+    public void AnUnknownObjectOrAnUnwiredEventSaysSoInOneLine()
+    {
+        var game = new Game();
+        Assert.True(game.Do("click nowhere", "down start", "show nowhere"));
+        Assert.Equal(new[] { "no active object named nowhere", "start has no down handler", "no active object named nowhere" },
+            game.Out.ToString().Replace("\r", "").TrimEnd().Split('\n'));
+    }
 }
