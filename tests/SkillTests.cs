@@ -78,8 +78,9 @@ public class SkillTests
         Assert.All(helpers, h => Assert.Equal(2, h.GetComponent<supporter_1>().Movement));
         game.Do("wait 0.3");
         Assert.All(helpers, h => Assert.NotNull(h.GetComponent<supporter_1>().target));
-        game.Do("wait 4");
-        Assert.Contains(Scene.Roots.Where(r => r.name == "monster_W2_0(Clone)"), f => f.GetComponent<enemies>().HP < 40);
+        bool Cut() => Foes().Any(f => f.GetComponent<enemies>().HP < 40);
+        for (int i = 0; i < 120 && !Cut(); i++) game.Do("wait 0.0334");
+        Assert.True(Cut());
     }
 
     [Fact]
