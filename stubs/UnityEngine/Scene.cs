@@ -128,7 +128,7 @@ namespace UnityEngine
         public bool isDone;
     }
 
-    public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum ScreenOrientation { LandscapeLeft, LandscapeRight }
 
     public static class Screen
     {
@@ -143,7 +143,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {
