@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -111,6 +110,6 @@ public class Host
         Material m => $"{m.name}[{string.Join(" ", m.Colors.Select(p => $"{p.Key} {p.Value}"))}]",
         UnityEngine.Object o => o ? o.name : "null",
         Array a => "[" + string.Join(", ", a.Cast<object>().Select(Say)) + "]",
-        _ => value is IEnumerable && !(value is string) ? value.GetType().Name : value.ToString(),
+        _ => value.ToString(),
     };
 }

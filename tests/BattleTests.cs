@@ -6,14 +6,6 @@ using static Game;
 
 public class BattleTests
 {
-    static GameObject[] Foes() => GameObject.FindGameObjectsWithTag("monster_W2_0(Clone)");
-
-    static void Until(Game game, System.Func<bool> done, float seconds)
-    {
-        for (int i = 0; i < seconds * 30 && !done(); i++) game.Do("wait 0.0334");
-        Assert.True(done());
-    }
-
     [Fact]
     public void HeroWalksBetweenItsLimitsWithTheCameraOnAFloorOfTiles()
     {
@@ -54,7 +46,7 @@ public class BattleTests
     {
         var game = new Game();
         game.EnterLevel(1);
-        Until(game, () => Foes().Length > 0, 2.1f);
+        game.Until(() => Foes().Length > 0, 2.1f);
         game.Do("wait 0.0334");
         Assert.Equal(6, Foes().Length);
         Assert.All(Foes(), f => Assert.True(f.transform.position.x % 1 == 0 && f.transform.position.x >= 1 && f.transform.position.x <= 8));
@@ -70,7 +62,7 @@ public class BattleTests
 
         bool Attacking(GameObject f) => f.GetComponent<enemies>().AIACtion == 4 && f.GetComponent<enemies>().AT_M_T == 2
             && Vector3.Distance(f.transform.position, Position("mainCha_Walk_0")) < 1;
-        Until(game, () => Foes().Any(Attacking), 15);
+        game.Until(() => Foes().Any(Attacking), 15);
     }
 
     [Fact]
@@ -79,7 +71,7 @@ public class BattleTests
         var game = new Game();
         game.EnterLevel(1);
         var status = Get<Player_Statud>("gamemaneger");
-        Until(game, () => status.HP < 6, 20);
+        game.Until(() => status.HP < 6, 20);
         Assert.Equal(5, status.HP);
         Assert.Equal("heart 5", Get<Image>("Heal_BAR").sprite.name);
         Assert.True(status.immortals);
@@ -93,7 +85,7 @@ public class BattleTests
         game.Do("wait 0.1");
         Assert.Equal(5, status.HP);
         Assert.False(status.attack);
-        Until(game, () => !status.immortals, 1.2f);
+        game.Until(() => !status.immortals, 1.2f);
         Assert.Equal(new Color(1, 1, 1, 1), Get<SpriteRenderer>("mainCha_Walk_0").color);
     }
 
@@ -104,7 +96,7 @@ public class BattleTests
         game.EnterLevel(2);
         game.Do("click normal_ATTACK", "wait 0.1");
         Assert.Null(Find("powereffect5(Clone)"));
-        Until(game, () => Foes().Length > 0, 2.1f);
+        game.Until(() => Foes().Length > 0, 2.1f);
         var hero = Position("mainCha_Walk_0");
         var nearest = Foes().OrderBy(f => Vector3.Distance(f.transform.position, hero)).First();
         var z = nearest.transform.position.z;
@@ -138,19 +130,14 @@ public class BattleTests
         var game = new Game();
         game.EnterLevel(1);
         var status = Get<Player_Statud>("gamemaneger");
-        Until(game, () => status.HP == 0, 90);
+        game.Until(() => status.HP == 0, 90);
         game.Do("wait 0.0334");
         Assert.Equal(7, Get<Animator>("mainCha_Walk_0").GetInteger("V_Main_C"));
         game.Do("wait 1.1");
         Assert.False(Get<enemies_clone>("gamemaneger").enabled);
-        Assert.Equal(new Vector2(1920, 1080), Size("BG_Loading"));
-        Assert.Equal(new Vector3(960, 972, 0), Position("GAMEOVER_IMAGE"));
-        Assert.Equal(new Vector3(960, 756, 0), Position("RESTAR"));
-        Assert.Equal(new Vector3(960, 540, 0), Position("BacktoTheMAp"));
-        Assert.Equal(new Vector3(576, 324, 0), Position("option"));
-        Assert.Equal(new Vector3(1344, 324, 0), Position("quit"));
+        Overlay("GAMEOVER_IMAGE", 972, 324);
         Assert.Equal(new Vector3(9600, 5400, 0), Position("pause 0"));
-        Until(game, () => Get<Animator>("mainCha_Walk_0").GetInteger("V_Main_C") == 99, 1);
+        game.Until(() => Get<Animator>("mainCha_Walk_0").GetInteger("V_Main_C") == 99, 1);
     }
 
     [Fact]
@@ -159,15 +146,21 @@ public class BattleTests
         var game = new Game();
         game.EnterLevel(1);
         Get<enemies_clone>("gamemaneger").amount_OF_Enemy = 6;
-        Until(game, () => Foes().Length == 6, 2.1f);
+        game.Until(() => Foes().Length == 6, 2.1f);
         game.Do("wait 0.5", "click POW1_bu", "wait 1.2");
         Assert.Empty(Foes());
         game.Do("wait 1.1");
+        Overlay("WinGAME", 864, 216);
+    }
+
+    /// <summary>The end overlay at 1920x1080: its image, then RESTAR, BacktoTheMAp, and option and quit side by side on the lowest row.</summary>
+    static void Overlay(string image, float imageY, float lowRow)
+    {
         Assert.Equal(new Vector2(1920, 1080), Size("BG_Loading"));
-        Assert.Equal(new Vector3(960, 864, 0), Position("WinGAME"));
-        Assert.Equal(new Vector3(960, 648, 0), Position("RESTAR"));
-        Assert.Equal(new Vector3(960, 432, 0), Position("BacktoTheMAp"));
-        Assert.Equal(new Vector3(576, 216, 0), Position("option"));
-        Assert.Equal(new Vector3(1344, 216, 0), Position("quit"));
+        Assert.Equal(new Vector3(960, imageY, 0), Position(image));
+        Assert.Equal(new Vector3(960, lowRow + 432, 0), Position("RESTAR"));
+        Assert.Equal(new Vector3(960, lowRow + 216, 0), Position("BacktoTheMAp"));
+        Assert.Equal(new Vector3(576, lowRow, 0), Position("option"));
+        Assert.Equal(new Vector3(1344, lowRow, 0), Position("quit"));
     }
 }

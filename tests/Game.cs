@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using Xunit;
 using UnityEngine;
 
 /// <summary>A host driven as a player drives it, with what the tests read of its scene.</summary>
@@ -21,6 +23,14 @@ public class Game
     public void EnterLevel(int level)
         => Do("wait 1", "click start", "wait 7", "click BG", "wait 1", "click BT" + level, "click confirm", "wait 7", "click BG", "wait 0.1");
 
+    /// <summary>Runs frames until done holds, for at most that many seconds.</summary>
+    public void Until(Func<bool> done, float seconds)
+    {
+        for (int i = 0; i < seconds * 30 && !done(); i++) Do("wait 0.0334");
+        Assert.True(done());
+    }
+
+    public static GameObject[] Foes() => GameObject.FindGameObjectsWithTag("monster_W2_0(Clone)");
     public static GameObject Find(string name) => GameObject.Find(name);
     public static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
     public static Vector3 Position(string name) => Find(name).transform.position;

@@ -6,7 +6,6 @@ using static Game;
 
 public class SkillTests
 {
-    static GameObject[] Foes() => GameObject.FindGameObjectsWithTag("monster_W2_0(Clone)");
     static int Named(string name) => Scene.Roots.Count(r => r.name == name);
 
     static Game InLevelWithFoes(int level)
@@ -78,9 +77,7 @@ public class SkillTests
         Assert.All(helpers, h => Assert.Equal(2, h.GetComponent<supporter_1>().Movement));
         game.Do("wait 0.3");
         Assert.All(helpers, h => Assert.NotNull(h.GetComponent<supporter_1>().target));
-        bool Cut() => Foes().Any(f => f.GetComponent<enemies>().HP < 40);
-        for (int i = 0; i < 120 && !Cut(); i++) game.Do("wait 0.0334");
-        Assert.True(Cut());
+        game.Until(() => Foes().Any(f => f.GetComponent<enemies>().HP < 40), 4);
     }
 
     [Fact]
