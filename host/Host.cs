@@ -45,6 +45,14 @@ public class Host
                 else if (scenes.Handlers(go, words[0]).Count == 0) output.WriteLine($"{arg} has no {words[0]} handler");
                 else foreach (var handler in scenes.Handlers(go, words[0]).ToArray()) handler();
                 break;
+            case "slide":
+                int cut = arg.LastIndexOf(' ');
+                string name = cut < 0 ? arg : arg.Substring(0, cut);
+                var slid = GameObject.Find(name);
+                if (slid == null) output.WriteLine($"no active object named {name}");
+                else if (slid.GetComponent<Slider>() == null) output.WriteLine($"{name} has no slider");
+                else slid.GetComponent<Slider>().value = Number(arg.Substring(cut + 1));
+                break;
             case "touch":
                 var xy = arg.Split(' ').Select(Number).ToArray();
                 Input.Tap(new Vector2(xy[0], xy[1]));

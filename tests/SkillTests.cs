@@ -132,7 +132,7 @@ public class SkillTests
         game.Do("click option", "wait 1.1");
         Assert.Equal(new Vector3(1344, 324, 0), Position("option_G"));
         Assert.True(Position("quit").y < 0);
-        game.Do("click option", "wait 1.1");
+        game.Do("slide option_G 0.4", "click option", "wait 1.1");
         Assert.Equal(new Vector3(1344, 324, 0), Position("quit"));
         Assert.True(Position("option_G").y < 0);
 
@@ -141,6 +141,9 @@ public class SkillTests
         Assert.True(stun.timeToDestroy > stunTime);
         Assert.True(Foes().Length > foes.Length);
         Assert.Contains(foes, f => f && !f.transform.position.Equals(places[System.Array.IndexOf(foes, f)]));
+        game.Do("click POW1_bu");
+        Assert.True(Get<AudioSource>("power_0").isPlaying);
+        Assert.Equal(0.4f, Get<AudioSource>("power_0").volume);
     }
 
     [Fact]

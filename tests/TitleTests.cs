@@ -73,8 +73,7 @@ public class TitleTests
         Assert.True(Position("OPTION").x > 1920);
         At("Slider (1)", 1344, 216);
         At("QUIT", 384, 216);
-        Get<Slider>("Slider (1)").value = 0.7f;
-        game.Do("wait 0.1");
+        game.Do("slide Slider (1) 0.7", "wait 0.1");
         Assert.Equal(0.5f, Get<AudioSource>("Loadingscene").volume, 0.001f);
     }
 
