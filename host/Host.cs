@@ -40,17 +40,15 @@ public class Host
         {
             case "": break;
             case "click": case "down": case "up": case "enter": case "exit":
-                var go = GameObject.Find(arg);
-                if (go == null) output.WriteLine($"no active object named {arg}");
-                else if (scenes.Handlers(go, words[0]).Count == 0) output.WriteLine($"{arg} has no {words[0]} handler");
+                if (!(Find(arg) is GameObject go)) break;
+                if (scenes.Handlers(go, words[0]).Count == 0) output.WriteLine($"{arg} has no {words[0]} handler");
                 else foreach (var handler in scenes.Handlers(go, words[0]).ToArray()) handler();
                 break;
             case "slide":
                 int cut = arg.LastIndexOf(' ');
                 string name = cut < 0 ? arg : arg.Substring(0, cut);
-                var slid = GameObject.Find(name);
-                if (slid == null) output.WriteLine($"no active object named {name}");
-                else if (slid.GetComponent<Slider>() == null) output.WriteLine($"{name} has no slider");
+                if (!(Find(name) is GameObject slid)) break;
+                if (slid.GetComponent<Slider>() == null) output.WriteLine($"{name} has no slider");
                 else slid.GetComponent<Slider>().value = Number(arg.Substring(cut + 1));
                 break;
             case "touch":
@@ -83,10 +81,17 @@ public class Host
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-    void Show(string name)
+    /// <summary>The active object of that name, or null after saying there is none.</summary>
+    GameObject Find(string name)
     {
         var go = GameObject.Find(name);
-        if (go == null) { output.WriteLine($"no active object named {name}"); return; }
+        if (go == null) output.WriteLine($"no active object named {name}");
+        return go;
+    }
+
+    void Show(string name)
+    {
+        if (!(Find(name) is GameObject go)) return;
         var t = go.transform;
         output.WriteLine($"{go.name} active {go.activeInHierarchy} tag {go.tag}");
         output.WriteLine($"  position {t.position} localScale {t.localScale} eulerAngles {t.eulerAngles}");

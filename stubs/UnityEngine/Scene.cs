@@ -54,7 +54,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds;
             Time.time += seconds;
-            var behaviours = Active().SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+            var behaviours = Active().SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
             foreach (var b in behaviours)
                 if (!b.started && b.enabled && b.gameObject.activeInHierarchy && b.Alive)
                 {
@@ -143,7 +143,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Ended }
+    public enum TouchPhase { Began }
 
     public struct Touch
     {

@@ -19,7 +19,6 @@ namespace UnityEngine
             set => localPosition = parent == null ? value : value - parent.position;
         }
 
-        public int childCount => children.Count;
 
         public Transform GetChild(int index) => children[index];
 
