@@ -25,7 +25,7 @@ public class animetionC : MonoBehaviour
         switch (Movement)
         {
             case 0:
-                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                 break;
             case 4:
                 animator1.SetInteger("V_Main_C",4);
@@ -68,7 +68,7 @@ public class animetionC : MonoBehaviour
                 animator1.SetInteger("V_Main_C",99);
                 break;
             default:
-                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                 break;
         }
 

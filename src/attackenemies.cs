@@ -19,6 +19,7 @@ public class attackenemies : MonoBehaviour {
         // Starting both distances at 100 means foes 100 or more units away are never chosen.
         distance = 100;
         distance1 = 100;
+        target = null;
            if(GameObject.FindGameObjectsWithTag("monster_W2_0(Clone)")!= null){
             enemies1 = GameObject.FindGameObjectsWithTag("monster_W2_0(Clone)");
                     foreach (GameObject Temp in enemies1)
@@ -34,8 +35,7 @@ public class attackenemies : MonoBehaviour {
                         }
                 }
            }
-        // target is kept between calls, so with no candidate this call the last chosen foe, if
-        // still alive as an object, is hit again.
+        // target is cleared each call, so with no living candidate no foe is hit.
         if(target!=null){
             target.GetComponent<enemies>().normalattack = true;
         }

@@ -13,6 +13,8 @@ public class blogloading : MonoBehaviour
     public GameObject[,] areaB;
     public float timeCount;
     bool finishmove;
+    // Tiles of the move-in that have not landed yet.
+    int moving;
     bool stop;
     // Start is called before the first frame update
     void Start()
@@ -92,6 +94,12 @@ public class blogloading : MonoBehaviour
                 }
                 moveinchangeposition();
             }
+            // Tiles still flying in were destroyed above, so a new set flies in for the new size.
+            else if (moving > 0)
+            {
+                moving = 0;
+                movieIN();
+            }
 
             
         }
@@ -149,17 +157,23 @@ public class blogloading : MonoBehaviour
             {
                
                 // Each tile takes a random 1 to 2 seconds to arrive, so the tiles land staggered.
-                // OnComplete is attached per tile, so finishmovein runs once for every tile.
+                // OnComplete is attached per tile, so finishmovein runs once for every tile
+                // counted here.
+                moving++;
                 areaB[x, y].GetComponent<RectTransform>().transform.GetChild(0).DOMove(new Vector3(x * B_X, y * B_Y, 0), Random.Range(1f, 2f), true).OnComplete(finishmovein);
             }
         }
     }
     /// <summary>
-    /// Marks the cover complete and tells the loader it may proceed. Repeated calls only set the
-    /// same flags again.
+    /// Once the last tile has landed, marks the cover complete and tells the loader it may proceed.
     /// </summary>
     void finishmovein()
     {
+        moving--;
+        if (moving > 0)
+        {
+            return;
+        }
         finishmove = true;
         if (GameObject.FindWithTag("loading"))
         {

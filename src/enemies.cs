@@ -83,7 +83,7 @@ public class enemies : MonoBehaviour
         switch (AIACtion)
         {
             case 0:
-                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                 break;
             case 2:
                 if(AwakeM < A_M_T){
@@ -136,7 +136,7 @@ public class enemies : MonoBehaviour
                     }
                 break;
             case 1:
-                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                 // Stun time only advances while not paused; after W_M_T seconds the foe walks
                 // again.
                 if(pause!= true){
@@ -152,7 +152,7 @@ public class enemies : MonoBehaviour
                 }
                     break;
             case 99:
-                        animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                        animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                         if(walk < 0.2f){
                             walk+=Time.deltaTime;
                         }else{
@@ -161,7 +161,7 @@ public class enemies : MonoBehaviour
                         }
                     break;
             default:
-                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                 break;
         }
         }

@@ -189,7 +189,7 @@ public class managingUI : MonoBehaviour {
             // when the state changes.
             pause.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution / 2, Screen.height * XYresolution / 2);
             pause.GetComponent<RectTransform>().anchoredPosition = new Vector2(pause.GetComponent<RectTransform>().sizeDelta.x, pause.GetComponent<RectTransform>().sizeDelta.x * -3);
-            pause.GetComponent<Image>().color = new Color(pause.GetComponent<Image>().color.r, pause.GetComponent<Image>().color.g, pause.GetComponent<Image>().color.b, 135);
+            pause.GetComponent<Image>().color = new Color(pause.GetComponent<Image>().color.r, pause.GetComponent<Image>().color.g, pause.GetComponent<Image>().color.b, 135 / 255f);
             BacktoTheMAp.GetComponent<Image>().rectTransform.sizeDelta = new Vector2(Screen.width * .0f, Screen.height * .0f);
             BacktoTheMAp.GetComponent<Image>().rectTransform.DOMove(new Vector3(Screen.width * .5f, Screen.height * 0.5f, 0.0f), 1.0f, true);
             option.GetComponent<Image>().rectTransform.sizeDelta = new Vector2(Screen.width * .0f, Screen.height * .0f);
@@ -331,7 +331,7 @@ public class managingUI : MonoBehaviour {
                 pause.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution / 2, Screen.height * XYresolution / 2);
                 // At 1080 px: size 81, position (81, -243), three button heights down.
                 pause.GetComponent<RectTransform>().anchoredPosition = new Vector2(pause.GetComponent<RectTransform>().sizeDelta.x, pause.GetComponent<RectTransform>().sizeDelta.x * -3);
-                pause.GetComponent<Image>().color = new Color(pause.GetComponent<Image>().color.r, pause.GetComponent<Image>().color.g, pause.GetComponent<Image>().color.b, 135);
+                pause.GetComponent<Image>().color = new Color(pause.GetComponent<Image>().color.r, pause.GetComponent<Image>().color.g, pause.GetComponent<Image>().color.b, 135 / 255f);
             }
             // All five must be assigned. If any one is missing, none of the attack buttons are
             // laid out.

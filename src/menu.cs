@@ -45,10 +45,13 @@ public class menu : MonoBehaviour {
         {
             GameObject.Find("Loadingscene").GetComponent<LOADING>().callFromMap = true;
         }
-        // Both objects must exist for the two SetActive calls; Find does not see inactive objects.
-        if (GameObject.Find("Canvas_0") || GameObject.Find("PAUSEGAME"))
+        // Each object is hidden if it is found; Find does not see inactive objects.
+        if (GameObject.Find("Canvas_0"))
         {
             GameObject.Find("Canvas_0").SetActive(false);
+        }
+        if (GameObject.Find("PAUSEGAME"))
+        {
             GameObject.Find("PAUSEGAME").SetActive(false);
         }
     }
@@ -99,9 +102,12 @@ public class menu : MonoBehaviour {
         {
             GameObject.Find("Loadingscene").GetComponent<LOADING>().callFromMap = true;
         }
-        if (GameObject.Find("Canvas_0") || GameObject.Find("PAUSEGAME"))
+        if (GameObject.Find("Canvas_0"))
         {
             GameObject.Find("Canvas_0").SetActive(false);
+        }
+        if (GameObject.Find("PAUSEGAME"))
+        {
             GameObject.Find("PAUSEGAME").SetActive(false);
         }
     }

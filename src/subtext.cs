@@ -25,7 +25,7 @@ public class subtext : MonoBehaviour
         {
             if (timer < 2)
             {
-                subtital.GetComponent<Image>().color = new Color(Random.Range(0 , 135), Random.Range(0, 135), Random.Range(0, 135),setup.a);
+                subtital.GetComponent<Image>().color = new Color(Random.Range(0 , 135) / 255f, Random.Range(0, 135) / 255f, Random.Range(0, 135) / 255f,setup.a);
                 timer += Time.deltaTime;
             }
             else

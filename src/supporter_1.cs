@@ -30,7 +30,7 @@ public class supporter_1 : MonoBehaviour {
         switch (Movement)
         {
             case 0:
-                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                 finding();
                 break;
             case 4:
@@ -66,7 +66,7 @@ public class supporter_1 : MonoBehaviour {
                 }
                 break;
             default:
-                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).tagHash, -1, 0);
+                animator1.Play(animator1.GetCurrentAnimatorStateInfo(0).fullPathHash, -1, 0);
                 break;
         }
 	}

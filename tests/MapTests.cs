@@ -12,7 +12,10 @@ public class MapTests
         var game = new Game();
         game.Do("wait 1", "click start", "wait 0.1");
         Assert.Equal(24, Count("tagcloneBoX"));
-        game.Do("wait 2.5");
+        game.Until(() => Get<LOADING>("Loadingscene").restart_B, 2.1f);
+        var landed = GameObject.FindGameObjectsWithTag("tagcloneBoX").Select(t => t.transform.GetChild(0).position).ToList();
+        game.Do("wait 0.5");
+        Assert.Equal(landed, GameObject.FindGameObjectsWithTag("tagcloneBoX").Select(t => t.transform.GetChild(0).position));
         Assert.Equal("Loading...", Get<Text>("LoadingText").text);
         game.Do("click BG");
         Assert.Null(Get<AudioSource>("Loadingscene").clip);
@@ -32,6 +35,15 @@ public class MapTests
     }
 
     [Fact]
+    public void AWidthChangeWhileTheTilesFlyInCoversTheNewScreen()
+    {
+        var game = new Game();
+        game.Do("wait 1", "click start", "wait 0.5", "screen 1280 720");
+        game.Until(() => Get<LOADING>("Loadingscene").restart_B, 2.1f);
+        Assert.Equal(15, Count("tagcloneBoX"));
+    }
+
+    [Fact]
     public void PickingACityGrowsItsButtonShowsConfirmAndFlashesTheCaption()
     {
         var game = new Game();
@@ -39,6 +51,7 @@ public class MapTests
         var rest = Get<Image>("SUB").color;
         game.Do("click BT1", "wait 0.5", "click BT3", "wait 0.1");
         var flash = Get<Image>("SUB").color;
+        Assert.All(new[] { flash.r, flash.g, flash.b }, c => Assert.InRange(c, 0, 134 / 255f));
         game.Do("wait 0.1");
         Assert.NotEqual(flash, Get<Image>("SUB").color);
         game.Do("wait 1");

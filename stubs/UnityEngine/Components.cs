@@ -40,7 +40,7 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        public int tagHash;
+        public int fullPathHash;
     }
 
     public class Animator : Behaviour
@@ -51,7 +51,7 @@ namespace UnityEngine
         public void Play(int stateNameHash, int layer, float normalizedTime) => state = stateNameHash;
         public void SetInteger(string name, int value) => integers[name] = value;
         public int GetInteger(string name) => integers.TryGetValue(name, out var v) ? v : 0;
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { tagHash = state };
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { fullPathHash = state };
         /// <summary>The integers set, by name.</summary>
         public IReadOnlyDictionary<string, int> Integers => integers;
 
