@@ -17,13 +17,13 @@ public class BattleTests
 
         game.Do("down R_BU", "wait 1");
         Assert.Equal(7.5f, Position("mainCha_Walk_0").x, 0.01f);
-        Assert.Equal(6, animator.GetInteger("V_Main_C"));
+        Assert.Equal(6, animator.Integers["V_Main_C"]);
         Assert.Equal(7.5f, Position("Main Camera").x, 0.01f);
         game.Do("wait 4");
         Assert.InRange(Position("mainCha_Walk_0").x, 10f, 10.1f);
         game.Do("up R_BU", "down L_BU", "wait 14");
         Assert.InRange(Position("mainCha_Walk_0").x, -2.1f, -2f);
-        Assert.Equal(4, animator.GetInteger("V_Main_C"));
+        Assert.Equal(4, animator.Integers["V_Main_C"]);
         game.Do("up L_BU");
         Assert.Equal(0, Get<animetionC>("gamemaneger").Movement);
 
@@ -33,7 +33,7 @@ public class BattleTests
         Assert.Equal(new[] { 0f, 3, 6, 9 }, floor.Select(p => p.z).Distinct().OrderBy(z => z));
 
         var glow = Get<Cube_1>("Cube").chnageMaterial;
-        float Red() { game.Do("wait 0.2"); return glow.GetColor("_EmissionColor").r; }
+        float Red() { game.Do("wait 0.2"); return glow.Colors["_EmissionColor"].r; }
         game.Do("wait " + (0.5f - Get<Cube_1>("Cube").timeChange));
         float a = Red(), b = Red(), c = Red(), d = Red();
         Assert.True((a < b && c > d) || (a > b && c < d));
@@ -104,7 +104,7 @@ public class BattleTests
         game.Do("click normal_ATTACK", "wait 0.0334");
         Assert.Equal(20, nearest.GetComponent<enemies>().HP);
         Assert.Equal(z + 0.2f, nearest.transform.position.z, 0.001f);
-        Assert.Equal(8, Get<Animator>("mainCha_Walk_0").GetInteger("V_Main_C"));
+        Assert.Equal(8, Get<Animator>("mainCha_Walk_0").Integers["V_Main_C"]);
         Assert.Equal(8, Get<animetionC>("gamemaneger").Movement);
         Assert.NotNull(Find("powereffect5(Clone)"));
         game.Do("wait 0.6");
@@ -132,12 +132,12 @@ public class BattleTests
         var status = Get<Player_Statud>("gamemaneger");
         game.Until(() => status.HP == 0, 90);
         game.Do("wait 0.0334");
-        Assert.Equal(7, Get<Animator>("mainCha_Walk_0").GetInteger("V_Main_C"));
+        Assert.Equal(7, Get<Animator>("mainCha_Walk_0").Integers["V_Main_C"]);
         game.Do("wait 1.1");
         Assert.False(Get<enemies_clone>("gamemaneger").enabled);
         Overlay("GAMEOVER_IMAGE", 972, 324);
         Assert.Equal(new Vector3(9600, 5400, 0), Position("pause 0"));
-        game.Until(() => Get<Animator>("mainCha_Walk_0").GetInteger("V_Main_C") == 99, 1);
+        game.Until(() => Get<Animator>("mainCha_Walk_0").Integers["V_Main_C"] == 99, 1);
     }
 
     [Fact]

@@ -13,9 +13,10 @@ public class MapTests
         game.Do("wait 1", "click start", "wait 0.1");
         Assert.Equal(24, Count("tagcloneBoX"));
         game.Until(() => Get<LOADING>("Loadingscene").restart_B, 2.1f);
-        var landed = GameObject.FindGameObjectsWithTag("tagcloneBoX").Select(t => t.transform.GetChild(0).position).ToList();
+        Vector3[] Tiles() => GameObject.FindGameObjectsWithTag("tagcloneBoX").Select(t => t.transform.GetChild(0).position).ToArray();
+        var landed = Tiles();
         game.Do("wait 0.5");
-        Assert.Equal(landed, GameObject.FindGameObjectsWithTag("tagcloneBoX").Select(t => t.transform.GetChild(0).position));
+        Assert.Equal(landed, Tiles());
         Assert.Equal("Loading...", Get<Text>("LoadingText").text);
         game.Do("click BG");
         Assert.Null(Get<AudioSource>("Loadingscene").clip);

@@ -16,7 +16,6 @@ namespace UnityEngine
     {
         internal Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public void SetColor(string property, Color color) => colors[property] = color;
-        public Color GetColor(string property) => colors.TryGetValue(property, out var c) ? c : default;
         /// <summary>The colours set, by property name.</summary>
         public IReadOnlyDictionary<string, Color> Colors => colors;
     }
@@ -50,7 +49,6 @@ namespace UnityEngine
 
         public void Play(int stateNameHash, int layer, float normalizedTime) => state = stateNameHash;
         public void SetInteger(string name, int value) => integers[name] = value;
-        public int GetInteger(string name) => integers.TryGetValue(name, out var v) ? v : 0;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { fullPathHash = state };
         /// <summary>The integers set, by name.</summary>
         public IReadOnlyDictionary<string, int> Integers => integers;
