@@ -223,7 +223,6 @@ public class LOADING : MonoBehaviour {
 		IEnumerator LoadNewScene() {
  
  
-			float timeing = 0;
 			async = Application.LoadLevelAsync(sceneName);
 
 			async.allowSceneActivation = false;

@@ -123,7 +123,7 @@ public class enemies : MonoBehaviour
                     animator1.SetInteger("monsterACTION",6);
                 }else{
                     DeathM=0;
-                    GameObject effectdeath = Instantiate(Powereffect2, new Vector3(this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), Quaternion.identity);
+                    Instantiate(Powereffect2, new Vector3(this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), Quaternion.identity);
                     Destroy(this.gameObject); 
                 }
                         break;

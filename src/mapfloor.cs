@@ -26,6 +26,6 @@ public class mapfloor : MonoBehaviour {
     {
         // Tiles sit 3 units apart, and the first argument sets world z, the second world x, so (1,
         // 2) lands at x 6, z 3.
-        Instantiate(floor, new Vector3((float)x * 3, 0f, (float)z * 3), Quaternion.identity);
+        Instantiate(floor, new Vector3(x * 3, 0f, z * 3), Quaternion.identity);
     }
 }

@@ -23,6 +23,6 @@ public class player : MonoBehaviour {
     }
     void cloneffect()
     {
-        effect = Instantiate(effect5, new Vector3(this.gameObject.transform.position.x + 1f, + this.gameObject.transform.position.y, this.gameObject.transform.position.z+1f), Quaternion.identity);
+        effect = Instantiate(effect5, new Vector3(this.gameObject.transform.position.x + 1f, this.gameObject.transform.position.y, this.gameObject.transform.position.z+1f), Quaternion.identity);
     }
 }

@@ -80,7 +80,7 @@ public class supporter_1 : MonoBehaviour {
             {
                 // Animation 4 plays when the target is further along z and 7 otherwise; the damage
                 // is the same.
-                if (target.transform.localPosition.z > transform.transform.position.z)
+                if (target.transform.localPosition.z > transform.position.z)
                 {
                     animator1.SetInteger("stastusSup", 4);
                     target.GetComponent<enemies>().HP = target.GetComponent<enemies>().HP - 10.0f;
