@@ -313,14 +313,14 @@ public class managingUI : MonoBehaviour {
             {
                 L_BU.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution, Screen.height * XYresolution);
                 // At 1080 px high: size 162, anchored at (81, 162).
-                L_BU.GetComponent<RectTransform>().anchoredPosition = new Vector2((Screen.height * XYresolution) / 2, Screen.height * 0.15f);
+                L_BU.GetComponent<RectTransform>().anchoredPosition = new Vector2((Screen.height * XYresolution) / 2, Screen.height * XYresolution);
             }
             if (R_BU != null)
             {
                 R_BU.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution, Screen.height * XYresolution);
                 // x = 162 + 81 + 81 = 324 at 1080 px, which puts the button just right of L_BU. y
                 // = 162.
-                R_BU.GetComponent<RectTransform>().anchoredPosition = new Vector2(Screen.height * 0.15f + (Screen.height * XYresolution) / 2 + (Screen.height * XYresolution) / 2, Screen.height * XYresolution);
+                R_BU.GetComponent<RectTransform>().anchoredPosition = new Vector2(Screen.height * XYresolution + (Screen.height * XYresolution) / 2 + (Screen.height * XYresolution) / 2, Screen.height * XYresolution);
             }
             if (Heal_BAR != null && pause != null)
             {
@@ -358,9 +358,7 @@ public class managingUI : MonoBehaviour {
                 // The POW buttons stack upward, each step 97.2 + 81 = 178.2 px at 1080 px. POW2
                 // sits at y = 583.2, POW3 at 761.4 and POW4 at 939.6.
                 POW2_bu.GetComponent<RectTransform>().anchoredPosition = new Vector2(-1 * Screen.height * .09f, POW1_bu.GetComponent<RectTransform>().anchoredPosition.y + (Screen.height * 0.09f) + (Screen.height * XYresolution) / 2);
-                // Written as a fixed 0.15 rather than XYresolution, so this button stays the same
-                // size if XYresolution changes.
-                POW3_bu.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * 0.15f, Screen.height * 0.15f);
+                POW3_bu.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution, Screen.height * XYresolution);
                 POW3_bu.GetComponent<Transform>().GetChild(1).GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * 0.08f, Screen.height * 0.08f);
                 POW3_bu.GetComponent<Transform>().GetChild(2).GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution, Screen.height * XYresolution);
                 POW3_bu.GetComponent<RectTransform>().anchoredPosition = new Vector2(-1 * Screen.height * .09f, POW2_bu.GetComponent<RectTransform>().anchoredPosition.y + (Screen.height * 0.09f) + (Screen.height * XYresolution) / 2);
@@ -422,7 +420,7 @@ public class managingUI : MonoBehaviour {
                 POW2_bu.GetComponent<Transform>().GetChild(2).GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution, Screen.height * XYresolution);
                 POW2_bu.GetComponent<RectTransform>().anchoredPosition = new Vector2(-1 * Screen.height * .09f, POW1_bu.GetComponent<RectTransform>().anchoredPosition.y + (Screen.height * 0.09f) + (Screen.height * XYresolution) / 2);
 
-                POW3_bu.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * 0.15f, Screen.height * 0.15f);
+                POW3_bu.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution, Screen.height * XYresolution);
                 POW3_bu.GetComponent<Transform>().GetChild(1).GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * 0.08f, Screen.height * 0.08f);
                 POW3_bu.GetComponent<Transform>().GetChild(2).GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height * XYresolution, Screen.height * XYresolution);
                 POW3_bu.GetComponent<RectTransform>().anchoredPosition = new Vector2(-1 * Screen.height * .09f, POW2_bu.GetComponent<RectTransform>().anchoredPosition.y + (Screen.height * 0.09f) + (Screen.height * XYresolution) / 2);
