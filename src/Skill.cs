@@ -168,7 +168,7 @@ public class Skill : MonoBehaviour
             if(GameObject.Find("supporters_Wake_0")){
                 GameObject supporter1 = GameObject.Find("supporters_Wake_0");
                 if(GameObject.Find("mainCha_Walk_0")){
-                    GameObject mocha = GameObject.Find("mainCha_Walk_0");
+                    GameObject hero = GameObject.Find("mainCha_Walk_0");
                     // The bound is inclusive, so limitCsuportter + 1 helpers are created; zero
                     // still spawns one.
                     for( var i=0 ; i<=limitCsuportter ; i++)
@@ -176,7 +176,7 @@ public class Skill : MonoBehaviour
                         GameObject supporter2;
                         // Each copy is offset by one unit on x and z from the hero, so all copies
                         // start at the same point.
-                        supporter2 = Instantiate(supporter1,new Vector3(mocha.transform.position.x+1, mocha.transform.position.y, mocha.transform.position.z+1), Quaternion.identity);
+                        supporter2 = Instantiate(supporter1,new Vector3(hero.transform.position.x+1, hero.transform.position.y, hero.transform.position.z+1), Quaternion.identity);
                         supporter2.GetComponent<supporter_1>().enabled = true;
                         supporter2.tag = "suppoter";
                     }

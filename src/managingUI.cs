@@ -205,11 +205,11 @@ public class managingUI : MonoBehaviour {
             if (GameObject.FindGameObjectsWithTag("suppoter") != null)
             {
                 supporter_ = GameObject.FindGameObjectsWithTag("suppoter");
-                foreach (GameObject supporter_1 in supporter_)
+                foreach (GameObject supporter in supporter_)
                 {
                     // Every object with this tag must carry a supporter_1 component. If one does
                     // not, GetComponent returns null and the assignment throws.
-                    supporter_1.GetComponent<supporter_1>().Movement = 0;
+                    supporter.GetComponent<supporter_1>().Movement = 0;
                 }
             }
             if (GameObject.FindGameObjectsWithTag("powereffect4(Clone)") != null)
@@ -285,9 +285,9 @@ public class managingUI : MonoBehaviour {
             if (GameObject.FindGameObjectsWithTag("suppoter") != null)
             {
                 supporter_ = GameObject.FindGameObjectsWithTag("suppoter");
-                foreach (GameObject supporter_1 in supporter_)
+                foreach (GameObject supporter in supporter_)
                 {
-                    supporter_1.GetComponent<supporter_1>().Movement = 20;
+                    supporter.GetComponent<supporter_1>().Movement = 20;
                 }
             }
             if (GameObject.FindGameObjectsWithTag("powereffect4(Clone)") != null)
