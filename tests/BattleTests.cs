@@ -27,7 +27,7 @@ public class BattleTests
         game.Do("up L_BU");
         Assert.Equal(0, Get<animetionC>("gamemaneger").Movement);
 
-        var floor = Scene.Roots.Where(r => r.name == "floor(Clone)").Select(r => r.transform.position).ToList();
+        var floor = Scene.Active().Where(r => r.name == "floor(Clone)").Select(r => r.transform.position).ToList();
         Assert.Equal(20, floor.Count);
         Assert.Equal(new[] { 0f, 3, 6, 9, 12 }, floor.Select(p => p.x).Distinct().OrderBy(x => x));
         Assert.Equal(new[] { 0f, 3, 6, 9 }, floor.Select(p => p.z).Distinct().OrderBy(z => z));

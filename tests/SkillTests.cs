@@ -6,7 +6,7 @@ using static Game;
 
 public class SkillTests
 {
-    static int Named(string name) => Scene.Roots.Count(r => r.name == name);
+    static int Named(string name) => Scene.Active().Count(r => r.name == name);
 
     static Game InLevelWithFoes(int level)
     {

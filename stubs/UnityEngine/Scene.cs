@@ -15,9 +15,6 @@ namespace UnityEngine
         /// <summary>Runs after the scripts' updates and coroutines in each frame (the tween library hooks in here).</summary>
         public static event Action LateFrame;
 
-        /// <summary>The root objects of the loaded scenes, those kept across loads included.</summary>
-        public static IEnumerable<GameObject> Roots => roots.ToArray();
-
         /// <summary>Every active object, depth first, roots in the order they came.</summary>
         public static IEnumerable<GameObject> Active()
         {
